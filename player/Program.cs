@@ -29,28 +29,24 @@ public static class Jogador
     public static void Iniciar()
     {
         Motor.RegistrarCena(0, CenaMenu);
+        Motor.RegistrarCena(1, CenaLivro);
+        Motor.RegistrarCena(2, CenaJogo);
         Motor.RegistrarCena(3, CenaCreditos);
         Motor.CarregarCena(0);
         Motor.RodarQuadro();
     }
 
-    // "wait S" deixa passar S segundos; o nome de um botao na tela o toca e roda um quadro. Uma
-    // cena aberta pelo toque roda tambem seus dois primeiros quadros (Start, e o que ele mostra).
+    // "wait S" deixa passar S segundos; o nome de um botao na tela o toca, e tres quadros rodam:
+    // uma cena aberta pelo toque carrega no fim do primeiro, comeca no segundo e mostra no terceiro.
     public static string Executar(string linha)
     {
+        int quadros = 3;
         if (linha.StartsWith("wait ") && float.TryParse(linha.Substring(5), NumberStyles.Float, CultureInfo.InvariantCulture, out float segundos))
-        {
-            for (int i = 0; i < Math.Round(segundos / Motor.Passo); i++)
-                Motor.RodarQuadro();
-            return null;
-        }
-        if (!Motor.Tocar(linha))
+            quadros = (int)Math.Round(segundos / Motor.Passo);
+        else if (!Motor.Tocar(linha))
             return "There is nothing called \"" + linha + "\" to tap.";
-        if (Motor.RodarQuadro())
-        {
+        for (int i = 0; i < quadros; i++)
             Motor.RodarQuadro();
-            Motor.RodarQuadro();
-        }
         return null;
     }
 
@@ -141,6 +137,59 @@ public static class Jogador
         menu.btnMaisAnimais = Texto(Botao("btnMaisAnimais", inicial, () => menu.MaisAnimais()), "");
         Botao("btnExtras", inicial, () => menu.TelaExtras());
         menu.btnPularHistoria = pular;
+    }
+
+    private static void CenaLivro()
+    {
+        GameObject legenda = Texto(Obj("TxtLegenda"), "");
+        TrocaFrases troca = legenda.AddComponent<TrocaFrases>();
+        troca.tempoLegenda = 2;
+        troca.textoTela = "";
+        GameObject tela = Obj("ImgTela");
+        tela.AddComponent<Image>();
+        tela.AddComponent<RatioFixer>();
+        Livro livro = null;
+        GameObject proxima = Botao("btnProxima", null, () => livro.onProximoClick());
+        proxima.AddComponent<Image>();
+        GameObject anterior = Botao("btnAnterior", null, () => livro.onAnteriorClick());
+        GameObject repetir = Botao("btnRepetir", null, () => livro.onRepetirClick());
+        foreach (string nome in new[] { "Tela1", "Tela2", "Tela3", "Tela4", "Tela5", "Tela6", "Tela8" })
+        {
+            GameObject animacao = Obj(nome);
+            animacao.tag = "animacoes";
+            animacao.AddComponent<Animator>();
+        }
+        livro = Obj("Livro").AddComponent<Livro>();
+        livro.buttons = new[] { proxima, anterior, repetir };
+    }
+
+    private static void CenaJogo()
+    {
+        EscolheAnimal jogo = null;
+        GameObject telaJogo = Obj("TelaJogo");
+        GameObject grupo = Obj("GrupoAnimais", telaJogo);
+        grupo.AddComponent<HorizontalLayoutGroup>();
+        for (int i = 1; i <= 3; i++)
+            Botao("Animal" + i, grupo, () => jogo.animalClick()).AddComponent<Image>();
+        Texto(Obj("TxtLegenda", telaJogo), "");
+        Texto(Obj("TxtNomeSom", telaJogo), "");
+        Botao("btnSom", telaJogo, () => jogo.onSomClick());
+        Botao("btnVoltar", telaJogo, () => jogo.VoltarClick());
+        GameObject acerto = Obj("TelaAcerto");
+        acerto.AddComponent<Image>();
+        acerto.AddComponent<TelaErro>().tempo = 2;
+        foreach (string nome in Enum.GetNames(typeof(EscolheAnimal.Bichos)))
+        {
+            GameObject animacao = Obj(nome, acerto);
+            animacao.tag = "acertos";
+            animacao.AddComponent<Animator>();
+            animacao.AddComponent<LiberaAnimacao>();
+        }
+        GameObject erro = Obj("TelaErro");
+        erro.AddComponent<Image>();
+        erro.AddComponent<TelaErro>().tempo = 2;
+        Texto(Obj("TelaFinal"), "");
+        jogo = Obj("Jogo").AddComponent<EscolheAnimal>();
     }
 
     private static void CenaCreditos()

@@ -56,8 +56,7 @@ namespace UnityEngine
         }
 
         // Roda um quadro: Start de quem ainda nao comecou, Update de todos, e a cena pedida no fim.
-        // Devolve true quando o quadro carregou uma cena.
-        public static bool RodarQuadro()
+        public static void RodarQuadro()
         {
             Time.deltaTime = Passo;
             AudioSettings.dspTime += Passo;
@@ -75,11 +74,10 @@ namespace UnityEngine
                         Chamar(b, "Update");
 
             if (cenaPendente < 0)
-                return false;
+                return;
             int cena = cenaPendente;
             cenaPendente = -1;
             CarregarCena(cena);
-            return true;
         }
 
         // Toca o botao ativo com esse nome; um botao desabilitado nao faz nada. False quando nao ha.
