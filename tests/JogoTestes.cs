@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class JogoTestes : Ajuda
+{
+    private static readonly string[] Livres = { "BABU", "GATO", "OVELHA", "PASSARO", "PORCO", "SAPO", "VACA" };
+
+    private static int Resposta => Obj("Jogo").GetComponent<EscolheAnimal>().respostaCorreta;
+
+    private static string[] Figuras => new[] { Sprite("Animal1"), Sprite("Animal2"), Sprite("Animal3") };
+
+    private static void AbrirJogo(int animais = 0)
+    {
+        Esperar(3.1f);
+        PlayerPrefs.SetInt("animals", animais);
+        Tocar("btnExtras");
+        Tocar("btnPularHistoria");
+    }
+
+    // Joga ate o fim, acertando cada pergunta; devolve as figuras de cada pergunta, a resposta primeiro.
+    private static List<string[]> JogarTudo()
+    {
+        List<string[]> perguntas = new List<string[]>();
+        while (Motor.CenaAtual == 2)
+        {
+            string[] figuras = Figuras;
+            int resposta = Resposta;
+            perguntas.Add(new[] { figuras[resposta - 1] }.Concat(figuras.Where((f, i) => i != resposta - 1)).ToArray());
+            Tocar("Animal" + resposta);
+            Esperar(6);
+        }
+        return perguntas;
+    }
+
+    [Fact]
+    public void JogoInteiroComecaNoBabuETerminaNaPagina8()
+    {
+        AbrirJogo();
+        Assert.Equal(2, Motor.CenaAtual);
+        Assert.Equal("GIBBER", Texto("TxtNomeSom"));
+        Assert.Equal("BABU", Figuras[Resposta - 1]);
+        Assert.Contains("_07a_eng", Tocando);
+
+        Tocar("Animal" + Resposta);
+        Assert.NotNull(Obj("TelaAcerto"));
+        Assert.Null(Obj("TelaJogo"));
+        Animator animacao = Obj("BABU").GetComponent<Animator>();
+        Esperar(1f);
+        Assert.Contains("BABU_eng", Tocando);
+        Assert.False(animacao.GetBool("StartAnimation"));
+        Esperar(0.7f);
+        Assert.Contains("BABU", Tocando);
+        Assert.True(animacao.GetBool("StartAnimation"));
+        Esperar(4);
+        Assert.Null(Obj("TelaAcerto"));
+        Assert.NotEqual("GIBBER", Texto("TxtNomeSom"));
+
+        List<string[]> perguntas = JogarTudo();
+        Assert.Equal(6, perguntas.Count);
+        Assert.Equal(Livres.Skip(1).OrderBy(a => a), perguntas.Select(p => p[0]).OrderBy(a => a));
+        Assert.Equal(1, Motor.CenaAtual);
+        Assert.Equal("tela8", Sprite("ImgTela"));
+        Tocar("btnProxima");
+        Assert.Equal(0, Motor.CenaAtual);
+    }
+
+    [Fact]
+    public void ErroMostraATelaDeErroEDepoisAMesmaPergunta()
+    {
+        AbrirJogo();
+        string[] figuras = Figuras;
+        Tocar("Animal" + (Resposta % 3 + 1));
+        Assert.NotNull(Obj("TelaErro"));
+        Assert.Null(Obj("TelaJogo"));
+        Assert.Equal(new[] { "erro" }, Tocando);
+        Esperar(0.6f);
+        Assert.Contains("erro_eng", Tocando);
+        Esperar(3.5f);
+        Assert.Null(Obj("TelaErro"));
+        Assert.Equal(figuras, Figuras);
+        Assert.Equal("GIBBER", Texto("TxtNomeSom"));
+        Assert.Contains("_07a_eng", Tocando);
+    }
+
+    [Fact]
+    public void BotaoDeSomRepeteOSomDoAnimal()
+    {
+        AbrirJogo();
+        Esperar(3);
+        Assert.Equal(new[] { "base" }, Tocando);
+        Tocar("btnSom");
+        Assert.Equal(new[] { "base", "BABU" }, Tocando);
+    }
+
+    [Fact]
+    public void VoltarLevaAPagina6()
+    {
+        AbrirJogo();
+        Tocar("btnVoltar");
+        Assert.Equal(1, Motor.CenaAtual);
+        Assert.Equal("tela6", Sprite("ImgTela"));
+    }
+
+    [Fact]
+    public void AnimaisGanhosEntramNoJogo()
+    {
+        AbrirJogo(5);
+        List<string[]> perguntas = JogarTudo();
+        string[] esperados = Livres.Concat(new[] { "GALINHA", "CAVALO" }).ToArray();
+        Assert.Equal(esperados.OrderBy(a => a), perguntas.Select(p => p[0]).OrderBy(a => a));
+        Assert.All(perguntas.SelectMany(p => p), a => Assert.Contains(a, esperados));
+    }
+
+    [Fact]
+    public void AlternativasSeguemAsRegras()
+    {
+        string[] grandes = { "CAVALO", "VACA", "OVELHA" };
+        for (int semente = 0; semente < 8; semente++)
+        {
+            Abrir("en_US.UTF-8");
+            UnityEngine.Random.InitState(semente);
+            AbrirJogo(15);
+            while (Motor.CenaAtual == 2)
+            {
+                string[] figuras = Figuras;
+                Assert.Equal(3, figuras.Distinct().Count());
+                Assert.True(figuras.Count(grandes.Contains) <= 1);
+                Assert.False(figuras.Contains("SAPO") && figuras.Contains("PASSARO"));
+                int lugar = System.Array.FindIndex(figuras, a => a == "VACA" || a == "CAVALO");
+                Assert.True(lugar == -1 || lugar == 2);
+                Tocar("Animal" + Resposta);
+                Esperar(6);
+            }
+        }
+    }
+}
