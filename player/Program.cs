@@ -32,6 +32,7 @@ public static class Jogador
         Motor.RegistrarCena(1, CenaLivro);
         Motor.RegistrarCena(2, CenaJogo);
         Motor.RegistrarCena(3, CenaCreditos);
+        Motor.RegistrarCena(4, CenaRoleta);
         Motor.CarregarCena(0);
         Motor.RodarQuadro();
     }
@@ -201,6 +202,71 @@ public static class Jogador
         SairCreditos sair = null;
         Botao("btnVoltar", null, () => sair.VoltarMenu());
         sair = Obj("Creditos").AddComponent<SairCreditos>();
+    }
+
+    private static void CenaRoleta()
+    {
+        MaisAnimaisScreen tela = null;
+        GameObject grupo = Obj("grupoRoleta");
+        GameObject roleta = Obj("Roleta", grupo);
+        roleta.AddComponent<Image>();
+        Image[] lugares = new[] { "animalCima", "animalDireita", "animalBaixo", "animalEsquerda" }.Select(n => Obj(n, roleta).AddComponent<Image>()).ToArray();
+        for (int i = 1; i <= 4; i++)
+        {
+            GameObject luz = Obj("Luz" + i, grupo);
+            luz.AddComponent<Animator>();
+            luz.AddComponent<LightAnimation>();
+        }
+        Botao("btnGirar", grupo, () => tela.GirarRoleta());
+        // Fora do grupo, para que os tickets aparecam tambem nas outras telas.
+        Text txtTicket = Texto(Obj("txtTicket"), "").GetComponent<Text>();
+        Texto(Botao("btnVoltar", grupo, () => tela.VoltarClick()), "Back|Voltar", true);
+        RoletaMaskController mascara = Obj("Mascara", grupo).AddComponent<RoletaMaskController>();
+        mascara.roleta = roleta.transform;
+        mascara.animal1 = lugares[0];
+        mascara.animal2 = lugares[1];
+        mascara.animal3 = lugares[2];
+        mascara.animal4 = lugares[3];
+
+        GameObject won = Obj("wonScreen");
+        Texto(Obj("txtTitle", won), "", true);
+        Texto(Obj("txtSubTitle", won), "", true);
+        Obj("imgAvatar", won).AddComponent<Image>();
+        Botao("btnContinuar", won, () => tela.ContinueOnClick());
+
+        GameObject ticketScreen = Obj("ticketScreen");
+        ticketScreen.SetActive(false);
+        GameObject watch = Botao("btnWatch", ticketScreen, () => tela.OnRewardClick());
+        GameObject semVideos1 = Texto(Obj("txtNoVideos1", ticketScreen), "There are no videos now.|Não há vídeos agora.", true);
+        semVideos1.SetActive(false);
+        GameObject semVideos2 = Texto(Obj("txtNoVideos2", ticketScreen), "Please try again later.|Tente de novo mais tarde.", true);
+        semVideos2.SetActive(false);
+        GameObject sair = Texto(Botao("btnSairTicketScreen", ticketScreen, () => tela.OnTicketScreenQuitClick()), "Back|Voltar", true);
+        Text debug = Texto(Obj("debug"), "").GetComponent<Text>();
+
+        tela = Obj("MaisAnimais").AddComponent<MaisAnimaisScreen>();
+        tela.trRoleta = roleta.transform;
+        tela.debug = debug;
+        tela.animalCima = lugares[0];
+        tela.animalDireita = lugares[1];
+        tela.animalBaixo = lugares[2];
+        tela.animalEsquerda = lugares[3];
+        tela.imgCachorro = Resources.Load<Sprite>("RoletaDog_3");
+        tela.imgGalinha = Resources.Load<Sprite>("RoletaChicken_3");
+        tela.imgPato = Resources.Load<Sprite>("RoletaDuck_3");
+        tela.imgCavalo = Resources.Load<Sprite>("RoletaHorse_3");
+        tela.imgFreeTicket = Resources.Load<Sprite>("FreeTicket");
+        tela.imgNoPrize = Resources.Load<Sprite>("NoPrize");
+        tela.maskController = mascara;
+        tela.txtTicket = txtTicket;
+        tela.wonScreen = won;
+        tela.grupoRoleta = grupo;
+        tela.ticketScreen = ticketScreen;
+        tela.buttonTicket = watch.GetComponent<Button>();
+        tela.btnWatch = watch;
+        tela.txtNoVideos1 = semVideos1;
+        tela.txtNoVideos2 = semVideos2;
+        tela.btnSairTicketScreen = sair.GetComponent<Text>();
     }
 }
 
