@@ -79,14 +79,15 @@ public class LivroTestes : Ajuda
     [Fact]
     public void Pagina8ProximaVaiAoMenuEAnteriorAbreOJogo()
     {
+        Tocar("btnPortugues");
         GameController gameController = Obj("GameController").GetComponent<GameController>();
         gameController.LeiaParaMim(8);
         Esperar(0.05f);
         Assert.Equal("tela8", Sprite("ImgTela"));
         Assert.Equal("fim", Sprite("btnProxima"));
         Assert.NotNull(Obj("Tela8"));
-        Assert.StartsWith("Finally all the animals", Texto("TxtLegenda"));
-        Assert.Equal(new[] { "intro", "_08a_eng" }, Tocando);
+        Assert.StartsWith("Ufa! Enfim", Texto("TxtLegenda"));
+        Assert.Equal(new[] { "intro", "_08a" }, Tocando);
         Tocar("btnAnterior");
         Assert.Equal(2, Motor.CenaAtual);
 
