@@ -19,15 +19,15 @@ public class JogoTestes : Ajuda
         Tocar("btnPularHistoria");
     }
 
-    // Joga ate o fim, acertando cada pergunta; devolve as figuras de cada pergunta, a resposta primeiro.
-    private static List<string[]> JogarTudo()
+    // Joga ate o fim, acertando cada pergunta; devolve as figuras de cada pergunta e a resposta.
+    private static List<(string[] figuras, string resposta)> JogarTudo()
     {
-        List<string[]> perguntas = new List<string[]>();
+        List<(string[] figuras, string resposta)> perguntas = new List<(string[] figuras, string resposta)>();
         while (Motor.CenaAtual == 2)
         {
             string[] figuras = Figuras;
             int resposta = Resposta;
-            perguntas.Add(new[] { figuras[resposta - 1] }.Concat(figuras.Where((f, i) => i != resposta - 1)).ToArray());
+            perguntas.Add((figuras, figuras[resposta - 1]));
             Tocar("Animal" + resposta);
             Esperar(6);
         }
@@ -57,9 +57,9 @@ public class JogoTestes : Ajuda
         Assert.Null(Obj("TelaAcerto"));
         Assert.NotEqual("GIBBER", Texto("TxtNomeSom"));
 
-        List<string[]> perguntas = JogarTudo();
+        List<(string[] figuras, string resposta)> perguntas = JogarTudo();
         Assert.Equal(6, perguntas.Count);
-        Assert.Equal(Livres.Skip(1).OrderBy(a => a), perguntas.Select(p => p[0]).OrderBy(a => a));
+        Assert.Equal(Livres.Skip(1).OrderBy(a => a), perguntas.Select(p => p.resposta).OrderBy(a => a));
         Assert.Equal(1, Motor.CenaAtual);
         Assert.Equal("tela8", Sprite("ImgTela"));
         Tocar("btnProxima");
@@ -107,10 +107,10 @@ public class JogoTestes : Ajuda
     public void AnimaisGanhosEntramNoJogo()
     {
         AbrirJogo(5);
-        List<string[]> perguntas = JogarTudo();
+        List<(string[] figuras, string resposta)> perguntas = JogarTudo();
         string[] esperados = Livres.Concat(new[] { "GALINHA", "CAVALO" }).ToArray();
-        Assert.Equal(esperados.OrderBy(a => a), perguntas.Select(p => p[0]).OrderBy(a => a));
-        Assert.All(perguntas.SelectMany(p => p), a => Assert.Contains(a, esperados));
+        Assert.Equal(esperados.OrderBy(a => a), perguntas.Select(p => p.resposta).OrderBy(a => a));
+        Assert.All(perguntas.SelectMany(p => p.figuras), a => Assert.Contains(a, esperados));
     }
 
     [Fact]
@@ -122,16 +122,13 @@ public class JogoTestes : Ajuda
             Abrir("en_US.UTF-8");
             UnityEngine.Random.InitState(semente);
             AbrirJogo(15);
-            while (Motor.CenaAtual == 2)
+            foreach ((string[] figuras, string _) in JogarTudo())
             {
-                string[] figuras = Figuras;
                 Assert.Equal(3, figuras.Distinct().Count());
                 Assert.True(figuras.Count(grandes.Contains) <= 1);
                 Assert.False(figuras.Contains("SAPO") && figuras.Contains("PASSARO"));
                 int lugar = System.Array.FindIndex(figuras, a => a == "VACA" || a == "CAVALO");
                 Assert.True(lugar == -1 || lugar == 2);
-                Tocar("Animal" + Resposta);
-                Esperar(6);
             }
         }
     }

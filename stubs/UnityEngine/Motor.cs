@@ -58,7 +58,6 @@ namespace UnityEngine
         // Roda um quadro: Start de quem ainda nao comecou, Update de todos, e a cena pedida no fim.
         public static void RodarQuadro()
         {
-            Time.deltaTime = Passo;
             AudioSettings.dspTime += Passo;
             GameObject[] lista = objetos.ToArray();
             foreach (GameObject go in lista)

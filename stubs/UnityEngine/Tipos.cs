@@ -66,7 +66,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float deltaTime = Motor.Passo;
+        public static float deltaTime => Motor.Passo;
     }
 
     public static class PlayerPrefs
