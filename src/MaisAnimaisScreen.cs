@@ -143,6 +143,8 @@ public class MaisAnimaisScreen : MonoBehaviour
             }
         }
         this.UpdateTicketLabel(tickets);
+        // Set here too, since InitAnimals requests no ad once all four animals are won.
+        this.rewardBasedVideo = RewardBasedVideoAd.Instance;
         InitAnimals();
     }
 
@@ -528,13 +530,14 @@ public class MaisAnimaisScreen : MonoBehaviour
 
     public void ContinueOnClick()
     {
-        // After the fourth animal is won, the menu scene is loaded.
+        // After the fourth animal is won, the handlers are detached and the menu scene is loaded.
         if (this.QtdeAnimais() < 4)
         {
             this.wonScreen.SetActive(false);
             this.grupoRoleta.SetActive(true);
         } else
         {
+            this.RemoveEvents();
             SceneManager.LoadScene(0);
         }
     }
@@ -631,6 +634,12 @@ public class MaisAnimaisScreen : MonoBehaviour
     //Função para acionar o sorteio do premio
     public void GirarRoleta()
     {
+        // A tap while the wheel is still spinning does nothing.
+        if (girandoRoleta)
+        {
+            return;
+        }
+
         // With no tickets, the ticket screen is shown instead of spinning.
         if (this.tickets > 0)
         {

@@ -64,20 +64,14 @@ public class RoletaMaskController : MonoBehaviour
 
     private void OnAnimal(int wichOne)
     {
-        int lastAnimal;
-        if (wichOne == 0)
-        {
-            lastAnimal = 3;
-        } else
-        {
-            lastAnimal = wichOne - 1;
-        }
-
         this.posicaoRoleta = wichOne;
 
+        // Every other slot is reset, so a sector skipped in one frame, or a turn the other way,
+        // leaves only the selected slot transparent.
+        foreach (Image animal in this.listAnimals)
+        {
+            animal.color = this.animalOff;
+        }
         this.listAnimals[wichOne].color = this.animalOn;
-        // Only the preceding slot is reset. This relies on the angle moving forward one sector at
-        // a time.
-        this.listAnimals[lastAnimal].color = this.animalOff;
     }
 }

@@ -40,11 +40,10 @@ public class TelaErro : MonoBehaviour {
                 telaJogo.SetActive(true);
             }
 
-            currentTime += 1 + Time.deltaTime;
+            currentTime += 1 * Time.deltaTime;
 
-            // The count is multiplied by this frame's deltaTime. At deltaTime 0.02, each frame
-            // adds 1.02, so tempo 2 is reached after 99 frames (100.98 × 0.02 ≈ 2.02).
-            if (currentTime * Time.deltaTime >= tempo)
+            // currentTime adds up each frame's deltaTime, so the screen closes after tempo seconds.
+            if (currentTime >= tempo)
             {
                 currentTime = 0;
                 gameObject.SetActive(false);
@@ -64,6 +63,7 @@ public class TelaErro : MonoBehaviour {
                 else if(narracaoComecou)
                 {
                     gameController.animacaoLiberada = true;
+                    narracaoComecou = false;
                 } 
             }            
         }

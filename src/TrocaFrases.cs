@@ -46,8 +46,8 @@ public class TrocaFrases : MonoBehaviour {
         else if (textos.Count > 0)
         {
             // A contador of -1 means no chunk is shown yet; the first appears at once and the
-            // timer resets. Later chunks wait for tempoLegenda seconds and for narration to be
-            // silent.
+            // timer resets. Each later chunk waits for tempoLegenda seconds after the one before
+            // and for narration to be silent, and resets the timer too.
             if (contador == -1)
             {
                 ColocaNaTela(contador);
@@ -56,6 +56,7 @@ public class TrocaFrases : MonoBehaviour {
             else if (tempoCorrente >= tempoLegenda && !narracaoAudioSource.isPlaying)
             {
                 ColocaNaTela(contador);
+                tempoCorrente = 0;
             }
 
             tempoCorrente += 1 * Time.deltaTime;

@@ -57,9 +57,19 @@ public class JogoTestes : Ajuda
         Assert.Null(Obj("TelaAcerto"));
         Assert.NotEqual("GIBBER", Texto("TxtNomeSom"));
 
+        // A segunda animacao tambem espera a narracao acabar.
+        string segundo = Figuras[Resposta - 1];
+        Tocar("Animal" + Resposta);
+        animacao = Obj(segundo).GetComponent<Animator>();
+        Esperar(1f);
+        Assert.False(animacao.GetBool("StartAnimation"));
+        Esperar(0.7f);
+        Assert.True(animacao.GetBool("StartAnimation"));
+        Esperar(4);
+
         List<(string[] figuras, string resposta)> perguntas = JogarTudo();
-        Assert.Equal(6, perguntas.Count);
-        Assert.Equal(Livres.Skip(1).OrderBy(a => a), perguntas.Select(p => p.resposta).OrderBy(a => a));
+        Assert.Equal(5, perguntas.Count);
+        Assert.Equal(Livres.Skip(1).Where(a => a != segundo).OrderBy(a => a), perguntas.Select(p => p.resposta).OrderBy(a => a));
         Assert.Equal(1, Motor.CenaAtual);
         Assert.Equal("tela8", Sprite("ImgTela"));
         Tocar("btnProxima");
@@ -77,8 +87,13 @@ public class JogoTestes : Ajuda
         Assert.Equal(new[] { "erro" }, Tocando);
         Esperar(0.6f);
         Assert.Contains("erro_eng", Tocando);
-        Esperar(3.5f);
-        Assert.Null(Obj("TelaErro"));
+        // Com os sons parados o jogo volta, e a tela de erro fecha tempo (2 s) depois.
+        int quadros = 0;
+        while (Obj("TelaJogo") == null)
+            Motor.RodarQuadro();
+        for (; Obj("TelaErro") != null; quadros++)
+            Motor.RodarQuadro();
+        Assert.Equal(2f, quadros * Motor.Passo, 0.01f);
         Assert.Equal(figuras, Figuras);
         Assert.Equal("GIBBER", Texto("TxtNomeSom"));
         Assert.Contains("_07a_eng", Tocando);

@@ -74,6 +74,15 @@ public class LivroTestes : Ajuda
         Esperar(2.1f);
         Assert.StartsWith("os pássaros", Texto("TxtLegenda"));
         Assert.Equal(new[] { "base" }, Tocando);
+
+        // Cada parte seguinte tambem espera tempoLegenda.
+        Obj("TxtLegenda").GetComponent<TrocaFrases>().textoTela = "um#dois#tres";
+        Esperar(2.1f);
+        Assert.Equal("dois", Texto("TxtLegenda"));
+        Esperar(1.5f);
+        Assert.Equal("dois", Texto("TxtLegenda"));
+        Esperar(0.6f);
+        Assert.Equal("tres", Texto("TxtLegenda"));
     }
 
     [Fact]

@@ -100,6 +100,27 @@ public class RoletaTestes : Ajuda
     }
 
     [Fact]
+    public void ToqueDuranteOGiroNaoGastaOutroTicket()
+    {
+        AbrirRoleta(0, 2);
+        Tocar("btnGirar");
+        Tocar("btnGirar");
+        Assert.Equal("TICKETS = 1", Texto("txtTicket"));
+        Assert.Null(Obj("ticketScreen"));
+        Esperar(6);
+        Assert.NotNull(Obj("wonScreen"));
+        Assert.Null(Obj("ticketScreen"));
+    }
+
+    [Fact]
+    public void VoltarComOsQuatroAnimaisVaiAoMenu()
+    {
+        AbrirRoleta(15);
+        Tocar("btnVoltar");
+        Assert.Equal(0, Motor.CenaAtual);
+    }
+
+    [Fact]
     public void VideoDaUmTicket()
     {
         AbrirRoleta();
