@@ -228,37 +228,37 @@ public class EscolheAnimal : MonoBehaviour
     int TrazAnimalValido(int primeiro, int segundo = -1)
     {
         int retorno;
-        bool temporario = false;
-        bool precisaGalinha = false, precisaAve = false;
+        bool valido = false;
+        bool temAnimalGrande = false, temSapoOuPassaro = false;
         // If a large animal (horse, cow, sheep) is already chosen, no other large animal may be
         // added; likewise frog and bird exclude each other.
         if(primeiro == (int)Bichos.CAVALO || primeiro == (int)Bichos.VACA || primeiro == (int)Bichos.OVELHA)
         {
-            precisaGalinha = true;
+            temAnimalGrande = true;
         }
         else if(segundo > -1)
         {
             if(segundo == (int)Bichos.CAVALO || segundo == (int)Bichos.VACA || segundo == (int)Bichos.OVELHA)
             {
-                precisaGalinha = true;
+                temAnimalGrande = true;
             }
         }
 
         if (primeiro == (int)Bichos.SAPO || primeiro == (int)Bichos.PASSARO)
         {
-            precisaAve = true;
+            temSapoOuPassaro = true;
         }
         else if (segundo > -1)
         {
             if (segundo == (int)Bichos.SAPO || segundo == (int)Bichos.PASSARO)
             {
-                precisaAve = true;
+                temSapoOuPassaro = true;
             }
         }
 
         retorno = -1;
 
-        while (!temporario)
+        while (!valido)
         {
             int satisfeitos = 0;
             //assume que o elemento sorteado e valido
@@ -277,7 +277,7 @@ public class EscolheAnimal : MonoBehaviour
                 continue;
 
             //se tem animal compara com o animal
-            if (precisaGalinha)
+            if (temAnimalGrande)
             {
                 if (retorno != (int)Bichos.CAVALO && retorno != (int)Bichos.VACA && retorno != (int)Bichos.OVELHA)
                     satisfeitos++;
@@ -289,7 +289,7 @@ public class EscolheAnimal : MonoBehaviour
                 satisfeitos++;
             }
 
-            if (precisaAve)
+            if (temSapoOuPassaro)
             {
                 if (retorno != (int)Bichos.SAPO && retorno != (int)Bichos.PASSARO)
                     satisfeitos++;
@@ -301,7 +301,7 @@ public class EscolheAnimal : MonoBehaviour
                 satisfeitos++;
             }
 
-            temporario = satisfeitos == 4;
+            valido = satisfeitos == 4;
         }
 
         return retorno;
