@@ -132,15 +132,15 @@ public class AudioController : MonoBehaviour
         var somDelay = AudioSettings.dspTime;
         var delay = 0.6f;
 
-        string som;
+        string sufixoIdioma;
         // Any language other than "POR" uses the "_eng" clips, including "CHI".
         if (gameController.idioma == "POR")
         {
-            som = string.Empty;
+            sufixoIdioma = string.Empty;
         }
         else
         {
-            som = "_eng";
+            sufixoIdioma = "_eng";
         }
 
         musicClip = Resources.Load<AudioClip>("Music/erro");
@@ -148,7 +148,7 @@ public class AudioController : MonoBehaviour
         musicSource.clip = musicClip;
         musicSource.PlayOneShot(musicClip);
 
-        narrationClip = Resources.Load<AudioClip>("Narration/erro" + som);
+        narrationClip = Resources.Load<AudioClip>("Narration/erro" + sufixoIdioma);
         narrationSource.Stop();
         narrationSource.clip = narrationClip;
         narrationSource.PlayScheduled(somDelay + delay);
@@ -165,19 +165,19 @@ public class AudioController : MonoBehaviour
         string nomeSomAnimal;
         Bichos animal;
 
-        string som;
+        string sufixoIdioma;
         if (gameController.idioma == "POR")
         {
-            som = string.Empty;
+            sufixoIdioma = string.Empty;
         }
         else
         {
-            som = "_eng";
+            sufixoIdioma = "_eng";
         }
         var delay = 0.6f;
 
         animal = (Bichos)qualAnimal;
-        nomeSomAnimal = animal.ToString() + som;
+        nomeSomAnimal = animal.ToString() + sufixoIdioma;
         var somDelay = AudioSettings.dspTime;
 
         narrationClip = Resources.Load<AudioClip>("Narration/" + nomeSomAnimal);
@@ -223,15 +223,15 @@ public class AudioController : MonoBehaviour
     public void TocarNarracao(int qualTela, int contador = 0, int animal = -1)
     {
         //verificar o idioma
-        string som = string.Empty;
+        string sufixoIdioma = string.Empty;
         var tempoEspera = 0d;
         if (gameController.idioma == "POR")
         {
-            som = string.Empty;
+            sufixoIdioma = string.Empty;
         }
         else
         {
-            som = "_eng";
+            sufixoIdioma = "_eng";
         }
 
         //verificar qual som da tela escolhida
@@ -241,56 +241,56 @@ public class AudioController : MonoBehaviour
                 //soneto
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_01a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_01a" + sufixoIdioma);
 
                 }
                 else
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_01b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_01b" + sufixoIdioma);
                 }
                 break;
             case 2:
                 //introducao
-                narrationClip = Resources.Load<AudioClip>("Narration/_02" + som);
+                narrationClip = Resources.Load<AudioClip>("Narration/_02" + sufixoIdioma);
                 break;
             case 3:
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_03a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_03a" + sufixoIdioma);
                 }
                 else
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_03b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_03b" + sufixoIdioma);
                 }
                 break;
             case 4:
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_04a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_04a" + sufixoIdioma);
                 }
                 else
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_04b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_04b" + sufixoIdioma);
                 }
                 break;
             case 5:
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_05a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_05a" + sufixoIdioma);
                 }
                 else
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_05b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_05b" + sufixoIdioma);
                 }
                 break;
             case 6:
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_06a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_06a" + sufixoIdioma);
                 }
                 else
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_06b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_06b" + sufixoIdioma);
                 }
                 break;
             case 7:
@@ -298,26 +298,26 @@ public class AudioController : MonoBehaviour
                 //pintem
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_07a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_07a" + sufixoIdioma);
                 } //acertemjuntos
                 else if (contador == 1)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_07b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_07b" + sufixoIdioma);
 
                 } //tea otimo
                 else if (contador == 2)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_07c" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_07c" + sufixoIdioma);
 
                 } //vamos ali
                 else if (contador == 3)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_07d" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_07d" + sufixoIdioma);
 
                 } //adivinhe
                 else if (contador == 4)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_07e" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_07e" + sufixoIdioma);
 
                 }
                 break;
@@ -325,11 +325,11 @@ public class AudioController : MonoBehaviour
                 //tela de final
                 if (contador == 0)
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_08a" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_08a" + sufixoIdioma);
                 }
                 else
                 {
-                    narrationClip = Resources.Load<AudioClip>("Narration/_08b" + som);
+                    narrationClip = Resources.Load<AudioClip>("Narration/_08b" + sufixoIdioma);
                 }
                 break;
         }

@@ -118,28 +118,28 @@ public class Menu : MonoBehaviour {
 	}
 
 	private void TrocaIdiomaHud(int qualIdioma){
-		string prefixoDir = "";
-		Text urlJogar = btnJogar.GetComponent<Text>();
-        Text urlPularHistoria = btnPularHistoria.GetComponent<Text>();
-        Text urlMaisAnimais = btnMaisAnimais.GetComponent<Text>();
+		string sufixoIdioma = "";
+		Text textoJogar = btnJogar.GetComponent<Text>();
+        Text textoPularHistoria = btnPularHistoria.GetComponent<Text>();
+        Text textoMaisAnimais = btnMaisAnimais.GetComponent<Text>();
 
         // Only Portuguese gets its own labels. Chinese (2) uses the English labels and the "_eng"
         // logo.
         if (qualIdioma == 1)
         {
-            prefixoDir = "";
-            urlJogar.text = "Jogar!";
-            urlPularHistoria.text = "Pular história!";
-            urlMaisAnimais.text = "Quero mais animais!";            
+            sufixoIdioma = "";
+            textoJogar.text = "Jogar!";
+            textoPularHistoria.text = "Pular história!";
+            textoMaisAnimais.text = "Quero mais animais!";            
         }
         else
         {
-            prefixoDir = "_eng";
-            urlJogar.text = "Play!";
-            urlPularHistoria.text = "Skip Story!";
-            urlMaisAnimais.text = "More animals!";
+            sufixoIdioma = "_eng";
+            textoJogar.text = "Play!";
+            textoPularHistoria.text = "Skip Story!";
+            textoMaisAnimais.text = "More animals!";
         }	
-		somBichosLogo.sprite = Resources.Load<Sprite>("logo" + prefixoDir);
+		somBichosLogo.sprite = Resources.Load<Sprite>("logo" + sufixoIdioma);
 	}
 
 	public void PularHistoria(){
