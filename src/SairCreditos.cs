@@ -18,8 +18,8 @@ public class SairCreditos : MonoBehaviour
         // hides "Portugues".
         if (gameController.idioma == "POR")
         {
-            creditosPortugues = GameObject.Find("Ingles");
-            creditosPortugues.SetActive(false);
+            creditosIngles = GameObject.Find("Ingles");
+            creditosIngles.SetActive(false);
         }
         else
         {
