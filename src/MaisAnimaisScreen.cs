@@ -441,8 +441,7 @@ public class MaisAnimaisScreen : MonoBehaviour
         // Each text holds English and Portuguese separated by '|'.
         string title = "WHAT A PITY!|QUE PENA!";
         string subTitle = "You did not win at this time.|Você não ganhou desta vez.";
-        Sprite avatar = new Sprite();
-        avatar = Resources.Load<Sprite>("noPrizeAvatar");
+        Sprite avatar = Resources.Load<Sprite>("noPrizeAvatar");
         this.UpdateWonScreen(avatar, title, subTitle);
     }
 
@@ -451,8 +450,7 @@ public class MaisAnimaisScreen : MonoBehaviour
         AddTicket();
         string title = "COOL!|QUE LEGAL!";
         string subTitle = "You won a ticket!|Você ganhou um ticket!";
-        Sprite avatar = new Sprite();
-        avatar = Resources.Load<Sprite>("Ticket2");
+        Sprite avatar = Resources.Load<Sprite>("Ticket2");
         this.UpdateWonScreen(avatar, title, subTitle);
     }
 
@@ -505,8 +503,7 @@ public class MaisAnimaisScreen : MonoBehaviour
                 break;
         }
 
-        Sprite avatar = new Sprite();
-        avatar = Resources.Load<Sprite>(imgName);
+        Sprite avatar = Resources.Load<Sprite>(imgName);
 
         this.UpdateWonScreen(avatar, title, subTitle);
     }
