@@ -40,7 +40,7 @@ public class TelaErro : MonoBehaviour {
                 telaJogo.SetActive(true);
             }
 
-            currentTime += 1 * Time.deltaTime;
+            currentTime += Time.deltaTime;
 
             // currentTime adds up each frame's deltaTime, so the screen closes after tempo seconds.
             if (currentTime >= tempo)

@@ -59,7 +59,7 @@ public class TrocaFrases : MonoBehaviour {
                 tempoCorrente = 0;
             }
 
-            tempoCorrente += 1 * Time.deltaTime;
+            tempoCorrente += Time.deltaTime;
         }
     }
 
