@@ -62,9 +62,9 @@ public class RoletaMaskController : MonoBehaviour
         }
     }
 
-    private void OnAnimal(int wichOne)
+    private void OnAnimal(int whichOne)
     {
-        this.posicaoRoleta = wichOne;
+        this.posicaoRoleta = whichOne;
 
         // Every other slot is reset, so a sector skipped in one frame, or a turn the other way,
         // leaves only the selected slot transparent.
@@ -72,6 +72,6 @@ public class RoletaMaskController : MonoBehaviour
         {
             animal.color = this.animalOff;
         }
-        this.listAnimals[wichOne].color = this.animalOn;
+        this.listAnimals[whichOne].color = this.animalOn;
     }
 }
